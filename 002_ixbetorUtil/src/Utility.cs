@@ -80,7 +80,7 @@ namespace ixbetor.Util
                     if (siteId == "veoh")
                         return ItemType.Video | ItemType.Veoh;
                     if (siteId == "blip")
-                        return ItemType.Video | ItemType.Veoh;
+                        return ItemType.Video | ItemType.blip;
                     if (siteId == "lulu")
                         return ItemType.Video | ItemType.lulu;
                 }

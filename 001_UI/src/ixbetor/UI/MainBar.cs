@@ -225,7 +225,7 @@ namespace ixbetor.UI
                         if (Utility.IsCnnUrl(LinkUrl))
                             break; //cnn video urls are with http://i.cdn.turner.com
 
-                        isValidHttp = Utility.IsHttpUrl(LinkUrl, ref return2);
+                        isValidHttp = Utility.IsHttpUrl(LinkUrl, out return2);
                         break;
                     }
                 }
@@ -333,7 +333,7 @@ namespace ixbetor.UI
                 }                
 
                 //Get web page
-                string webpage = Utility.GetWebPage(link, ref vidTitle);
+                string webpage = Utility.GetWebPage(link, out vidTitle);
                 if (string.IsNullOrEmpty(webpage))
                     throw new IOException("Error at GetWebPage. Unable to read page from - " + link);
 
@@ -341,14 +341,14 @@ namespace ixbetor.UI
 
                 // These sites pass the fetched page on to QueueVideo, which pulls the file address
                 // from it. The other sites are parsed here from their XML.
-                ItemType vidSite = Utility.FindItemType(link, ref countryId);
+                ItemType vidSite = Utility.FindItemType(link, out countryId) & ~ItemType.Video;
                 switch (vidSite)
                 {
                     case ItemType.Break:
-                    case ItemType.DailyMotion:
-                    case ItemType.YouTube:
+                    case ItemType.Dailymotion:
+                    case ItemType.Youtube:
                     case ItemType.Metacafe:
-                    case ItemType.Lulu:
+                    case ItemType.lulu:
                         vidTitle = Utility.RemoveIllegalChars(vidTitle);
                         videoUrl.Url = link;
                         videoUrl.VidSite = vidSite;
@@ -395,7 +395,7 @@ namespace ixbetor.UI
                     vidTitle = Utility.RemoveIllegalChars(vidTitle);
 
                     //assign to return array
-                    videoUrl.VidSite = ItemType.Blip;
+                    videoUrl.VidSite = ItemType.blip;
                     videoUrl.Page = string.Empty;
                     videoUrl.Title = vidTitle;
                     videoUrl.CountryId = string.Empty;
@@ -479,7 +479,7 @@ namespace ixbetor.UI
                     vidTitle = Utility.RemoveIllegalChars(vidTitle);
 
                     //assign to return array
-                    videoUrl.VidSite = ItemType.MySpace;
+                    videoUrl.VidSite = ItemType.Myspace;
                     videoUrl.Page = string.Empty;
                     videoUrl.Title = vidTitle;
                     videoUrl.CountryId = string.Empty;
@@ -588,20 +588,20 @@ namespace ixbetor.UI
             {
                 switch (videoUrl.VidSite)
                 {
-                    case ItemType.YouTube:
-                        Utility.GetYoutubeFlvUrl(webpage, ref flvUrl, ref flvHost, ref flvQStr, countryId);
+                    case ItemType.Youtube:
+                        Utility.GetYoutubeFlvUrl(webpage, out flvUrl, out flvHost, out flvQStr, countryId);
                         break;
                     case ItemType.Break:
-                        Utility.GetBreakFlvUrl(webpage, ref flvUrl, ref flvHost, ref flvQStr);
+                        Utility.GetBreakFlvUrl(webpage, out flvUrl, out flvHost, out flvQStr);
                         break;
-                    case ItemType.DailyMotion:
-                        Utility.GetDailymotionFlvUrl(webpage, ref flvUrl, ref flvHost, ref flvQStr);
+                    case ItemType.Dailymotion:
+                        Utility.GetDailymotionFlvUrl(webpage, out flvUrl, out flvHost, out flvQStr);
                         break;
                     case ItemType.Metacafe:
-                        Utility.GetMetacafeFlvUrl(webpage, ref flvUrl, ref flvHost, ref flvQStr);
+                        Utility.GetMetacafeFlvUrl(webpage, out flvUrl, out flvHost, out flvQStr);
                         break;
-                    case ItemType.Lulu:
-                        Utility.GetLuluFlvUrl(webpage, ref flvUrl, ref flvHost, ref flvQStr);
+                    case ItemType.lulu:
+                        Utility.GetLuluFlvUrl(webpage, out flvUrl, out flvHost, out flvQStr);
                         break;
                 }
 
@@ -613,7 +613,7 @@ namespace ixbetor.UI
                 if (videoUrl.VidSite == ItemType.Cnn)
                     videoUrl.CompleteUrl = videoUrl.Url;
 
-                if (videoUrl.VidSite == ItemType.MySpace)
+                if (videoUrl.VidSite == ItemType.Myspace)
                     videoUrl.CompleteUrl = videoUrl.Url;
 
                 if (videoUrl.VidSite == ItemType.Liveleak)
@@ -622,7 +622,7 @@ namespace ixbetor.UI
                 if (videoUrl.VidSite == ItemType.Veoh)
                     videoUrl.CompleteUrl = videoUrl.Url;
 
-                if (videoUrl.VidSite == ItemType.Blip)
+                if (videoUrl.VidSite == ItemType.blip)
                     videoUrl.CompleteUrl = videoUrl.Url;
 
                 VideoItem videoItem = new VideoItem(videoUrl.Url, "", DateTime.Now, videoUrl.Title, true, videoUrl.CompleteUrl, videoUrl.BaseUrl, videoUrl.QueryString, videoUrl.VidSite);
@@ -666,7 +666,7 @@ namespace ixbetor.UI
 
                 // The one-element format array makes the clipboard text take the same URL path as
                 // a dropped link.
-                if (Utility.IsCnnUrl(vidTitle) || Utility.IsHttpUrl(vidTitle, ref return2))
+                if (Utility.IsCnnUrl(vidTitle) || Utility.IsHttpUrl(vidTitle, out return2))
                     ProcessVideoLinkDrop(new string[1] { "uniformresourcelocator" }, vidTitle);
 
                 Clipboard.Clear();
