@@ -39,7 +39,7 @@ namespace ixbetor.UI
             this.picBtn.Dock = System.Windows.Forms.DockStyle.Left;
             this.picBtn.Location = new System.Drawing.Point(0, 0);
             this.picBtn.Name = "picBtn";
-            this.picBtn.Size = new System.Drawing.Size(27, 27);
+            this.picBtn.Size = new System.Drawing.Size(16, 27);
             this.picBtn.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.picBtn.TabIndex = 0;
             this.picBtn.TabStop = false;
@@ -52,9 +52,9 @@ namespace ixbetor.UI
             this.lblBtn.AllowDrop = true;
             this.lblBtn.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblBtn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
-            this.lblBtn.Location = new System.Drawing.Point(27, 0);
+            this.lblBtn.Location = new System.Drawing.Point(16, 0);
             this.lblBtn.Name = "lblBtn";
-            this.lblBtn.Size = new System.Drawing.Size(67, 27);
+            this.lblBtn.Size = new System.Drawing.Size(78, 27);
             this.lblBtn.TabIndex = 1;
             this.lblBtn.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblBtn.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Part_MouseClick);

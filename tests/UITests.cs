@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ixbetor.ObjectModel;
+using ixbetor.UI;
+using ixbetor.Util;
+using Xunit;
+
+namespace ixbetor.Tests
+{
+    public class UITests
+    {
+        static ListViewItem Row(string text, string date)
+        {
+            return new ListViewItem(new[] { text, date });
+        }
+
+        [Fact]
+        public void ListViewColumnSorter_SortsTextAndDateColumns()
+        {
+            ListViewColumnSorter sorter = new ListViewColumnSorter();
+            ListViewItem a = Row("apple", "2008-07-28"), b = Row("Banana", "2007-01-01"), c = Row("cherry", "no date");
+
+            sorter.Order = SortOrder.Ascending;
+            Assert.True(sorter.Compare(a, b) < 0);
+            sorter.Order = SortOrder.Descending;
+            Assert.True(sorter.Compare(a, b) > 0);
+            sorter.Order = SortOrder.None;
+            Assert.Equal(0, sorter.Compare(a, b));
+
+            sorter.SortColumn = 1;
+            sorter.ColType = typeof(DateTime);
+            sorter.Order = SortOrder.Ascending;
+            Assert.True(sorter.Compare(a, b) > 0);
+            Assert.True(sorter.Compare(c, b) < 0);
+            sorter.Order = SortOrder.Descending;
+            Assert.True(sorter.Compare(a, b) < 0);
+        }
+
+        static VideoItem Item(string title)
+        {
+            return new VideoItem("http://www.lulu.tv/?p=" + title, "", DateTime.Now, title, true, "", "", "", ItemType.lulu);
+        }
+
+        [Fact]
+        public void VideoDownloadStatusCtrl_ShowsARowPerVideo()
+        {
+            VideoDownloadStatusCtrl ctrl = new VideoDownloadStatusCtrl();
+            using (Form host = new Form())
+            {
+                host.Controls.Add(ctrl);
+                host.Show();
+                VideoItem running = Item("running"), failed = Item("failed"), cancelled = Item("cancelled"), done = Item("done");
+                running.DownloadPercent = 42.6;
+                running.DownloadedVidSizeInMB = "1.25";
+                running.TotalVidSizeInMB = "2.50";
+                failed.ErrorDownloading = true;
+                failed.DownloadError = "The remote server returned an error: (404) Not Found.";
+                done.Downloaded = true;
+                foreach (VideoItem item in new[] { running, failed, cancelled, done })
+                    ctrl.AddVidStatusBar(item);
+                cancelled.ErrorDownloading = cancelled.VidCancelRequested = true;
+                ctrl.AddVidStatusBar(cancelled);
+
+                Control panel = ctrl.Controls[0];
+                VidStatusBarCtrl[] rows = panel.Controls.OfType<VidStatusBarCtrl>().ToArray();
+                Assert.Equal(new[] { running, failed, done }, rows.Select(r => r.VidItm));
+                Assert.Equal("running.flv", rows[0].VidLabel);
+                Assert.Equal(43, rows[0].ProgressValue);
+                Assert.Equal("1.25 MB of 2.50 MB", rows[0].DownloadStatusInMB);
+                Assert.False(rows[0].DownloadErrorVisible);
+                Assert.True(rows[1].DownloadErrorVisible);
+                Assert.Equal(failed.DownloadError, rows[1].DownloadErorTooltip);
+
+                ctrl.ClearCompletedDownloads();
+                Assert.Equal(new[] { running, failed }, panel.Controls.OfType<VidStatusBarCtrl>().Select(r => r.VidItm));
+                ctrl.SelectAllDownloads();
+                Assert.True(rows.All(r => r.Selected));
+            }
+        }
+
+        [Fact]
+        public void Settings1_SaveIsReadBackByOptions()
+        {
+            Options.Instance.DefaultSaveFolder = "old";
+            Settings1 settings = new Settings1();
+            settings.Show();
+            Assert.Equal("old", ((TextBox)settings.Controls["txtSaveFolder"]).Text);
+            string folder = Path.Combine(Path.GetTempPath(), "saved");
+            ((TextBox)settings.Controls["txtSaveFolder"]).Text = folder;
+            ((ComboBox)settings.Controls["cmbFormat"]).SelectedItem = ConvFormats.Fmt_wmv;
+            ((CheckBox)settings.Controls["chkDeleteFlv"]).Checked = true;
+            ((ComboBox)settings.Controls["cmbResolution"]).SelectedItem = Resolutions.Res_640x480;
+            typeof(Settings1).GetMethod("btnSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { null, EventArgs.Empty });
+            Assert.False(settings.Visible);
+
+            Options.Instance.DefaultSaveFolder = "other";
+            Options.Instance.DefaultConversionFormat = ConvFormats.Fmt_mp3;
+            Options.Instance.DeleteFlv = false;
+            Options.Instance.ReadOptions();
+            Assert.Equal(folder, Options.Instance.DefaultSaveFolder);
+            Assert.Equal("wmv", Options.Instance.DefaultConversionFormatString);
+            Assert.True(Options.Instance.DeleteFlv);
+            Assert.Equal(Resolutions.Res_640x480, Options.Instance.DefaultResolution);
+            settings.Dispose();
+        }
+
+        /// <summary>
+        /// A link dropped on the bar, through MainBar's own drop handling to a finished download.
+        /// </summary>
+        [Theory]
+        [InlineData("http://www.youtube.com/watch?v=drop1", "YouTube - Video drop1")]
+        [InlineData("http://www.veoh.com/videos/v2drop", "Veoh v2drop")]
+        [InlineData("http://www.cnn.com/video/world/2008/07/28/drop3.json?bvpmvideoselected=1", "drop3")]
+        public void ProcessVideoLinkDrop_QueuesAndDownloadsTheDroppedVideo(string link, string title)
+        {
+            string folder = DownloadTests.UseNewSaveFolder(ConvFormats.Fmt_mp4, true);
+            VideoItem finished = null;
+            VideoItemEvent onCompleted = v => finished = v;
+            VideoDownloader.VideoDownloadCompleted += onCompleted;
+            try
+            {
+                typeof(MainBar).GetMethod("ProcessVideoLinkDrop", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { new[] { "UniformResourceLocator" }, link });
+                DateTime until = DateTime.Now.AddSeconds(60);
+                while (finished == null && DateTime.Now < until)
+                    Application.DoEvents();
+                Assert.NotNull(finished);
+                Assert.Equal(Path.Combine(folder, title + ".flv"), finished.Title);
+                Assert.True(File.Exists(Path.Combine(folder, title + ".mp4")));
+            }
+            finally
+            {
+                VideoDownloader.VideoDownloadCompleted -= onCompleted;
+            }
+        }
+    }
+}
