@@ -107,6 +107,53 @@ namespace ixbetor.Tests
             settings.Dispose();
         }
 
+        [Fact]
+        public void VideoConverter2_ConvertsTheChosenFileFromTheDefaults()
+        {
+            DownloadTests.UseNewSaveFolder(ConvFormats.Fmt_wmv, false);
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".flv");
+            new System.Net.WebClient().DownloadFile("http://www.lulu.tv/flv/6.flv", source);
+            VideoConverter2 converter = new VideoConverter2();
+            converter.Show();
+            converter.SetToDefaultSettings();
+            converter.Controls["txtFile"].Text = source;
+            typeof(VideoConverter2).GetMethod("btnConvert_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(converter, new object[] { null, EventArgs.Empty });
+            DateTime until = DateTime.Now.AddSeconds(60);
+            while (!converter.Controls["btnConvert"].Enabled && DateTime.Now < until)
+                Application.DoEvents();
+            string target = Path.ChangeExtension(source, "wmv");
+            Assert.Equal("Converted to " + target, converter.Controls["lblStatus"].Text);
+            Assert.True(File.Exists(target));
+            converter.Dispose();
+        }
+
+        [Fact]
+        public void Program_StartWritesTheSettingsMakesTheSaveFolderAndFetchesTheUpdateList()
+        {
+            string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(home);
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("mono", "ixbetor.exe");
+            psi.UseShellExecute = false;
+            psi.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            psi.EnvironmentVariables["HOME"] = home;
+            psi.EnvironmentVariables["SystemDrive"] = home;
+            using (System.Diagnostics.Process bar = System.Diagnostics.Process.Start(psi))
+            {
+                string updates = Path.Combine(home, "GrabTubeUpdateList.txt");
+                DateTime until = DateTime.Now.AddSeconds(60);
+                while (!(File.Exists(updates) && new FileInfo(updates).Length > 0) && DateTime.Now < until && !bar.HasExited)
+                    System.Threading.Thread.Sleep(100);
+                bool running = !bar.HasExited;
+                if (running)
+                    bar.Kill();
+                Assert.True(running);
+                Assert.StartsWith("true,", File.ReadAllText(updates));
+                Assert.Equal(new[] { "savefolder,SystemDrive\\GrabTube", "convformat,Fmt_mov", "deleteflv,false", "defres,Res_DEFAULT" },
+                    File.ReadAllLines(Path.Combine(home, "GrabTubeSettings.txt")));
+                Assert.True(Directory.Exists(Path.Combine(home, "GrabTube")));
+            }
+        }
+
         /// <summary>
         /// A link dropped on the bar, through MainBar's own drop handling to a finished download.
         /// </summary>
