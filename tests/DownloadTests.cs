@@ -29,12 +29,12 @@ namespace ixbetor.Tests
         }
 
         /// <summary>
-        /// Waits until the item is downloaded or has failed.
+        /// Pumps this thread's messages until the condition holds, a minute at most.
         /// </summary>
-        internal static void WaitFor(VideoItem vidItm)
+        internal static void WaitUntil(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!vidItm.Downloaded && !vidItm.ErrorDownloading && watch.Elapsed.TotalSeconds < 60)
+            while (!condition() && watch.Elapsed.TotalSeconds < 60)
                 System.Windows.Forms.Application.DoEvents();
         }
 
@@ -72,8 +72,7 @@ namespace ixbetor.Tests
                 Assert.True(_App.AddItem(ItemType.lulu, first));
                 Assert.True(_App.AddItem(ItemType.Veoh, second));
                 Assert.False(_App.AddItem(ItemType.lulu, Item("http://www.lulu.tv/flv/1.flv", "again")));
-                WaitFor(first);
-                WaitFor(second);
+                WaitUntil(() => completed == 2);
 
                 Assert.True(first.Downloaded && second.Downloaded, first.DownloadError + second.DownloadError);
                 Assert.Equal(Path.Combine(folder, "first.flv"), first.Title);
@@ -98,7 +97,7 @@ namespace ixbetor.Tests
             string folder = UseNewSaveFolder(ConvFormats.Fmt_None, true);
             VideoItem item = Item("http://blip.tv/file/get/3.flv", "kept");
             _App.AddItem(ItemType.blip, item);
-            WaitFor(item);
+            WaitUntil(() => item.Downloaded);
             Assert.True(item.Downloaded);
             Assert.Equal(new[] { Path.Combine(folder, "kept.flv") }, Directory.GetFiles(folder));
         }
@@ -117,8 +116,7 @@ namespace ixbetor.Tests
                 cancelled.VidCancelRequested = true;
                 _App.AddItem(ItemType.lulu, missing);
                 _App.AddItem(ItemType.lulu, cancelled);
-                WaitFor(missing);
-                WaitFor(cancelled);
+                WaitUntil(() => missing.ErrorDownloading && cancelled.ErrorDownloading);
 
                 Assert.True(missing.ErrorDownloading);
                 Assert.Contains("404", missing.DownloadError);

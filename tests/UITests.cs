@@ -118,9 +118,7 @@ namespace ixbetor.Tests
             converter.SetToDefaultSettings();
             converter.Controls["txtFile"].Text = source;
             typeof(VideoConverter2).GetMethod("btnConvert_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(converter, new object[] { null, EventArgs.Empty });
-            DateTime until = DateTime.Now.AddSeconds(60);
-            while (!converter.Controls["btnConvert"].Enabled && DateTime.Now < until)
-                Application.DoEvents();
+            DownloadTests.WaitUntil(() => converter.Controls["btnConvert"].Enabled);
             string target = Path.ChangeExtension(source, "wmv");
             Assert.Equal("Converted to " + target, converter.Controls["lblStatus"].Text);
             Assert.True(File.Exists(target));
@@ -140,9 +138,7 @@ namespace ixbetor.Tests
             using (System.Diagnostics.Process bar = System.Diagnostics.Process.Start(psi))
             {
                 string updates = Path.Combine(home, "GrabTubeUpdateList.txt");
-                DateTime until = DateTime.Now.AddSeconds(60);
-                while (!(File.Exists(updates) && new FileInfo(updates).Length > 0) && DateTime.Now < until && !bar.HasExited)
-                    System.Threading.Thread.Sleep(100);
+                DownloadTests.WaitUntil(() => bar.HasExited || (File.Exists(updates) && new FileInfo(updates).Length > 0));
                 bool running = !bar.HasExited;
                 if (running)
                     bar.Kill();
@@ -171,9 +167,7 @@ namespace ixbetor.Tests
             {
                 typeof(MainBar).GetMethod("ProcessVideoLinkDrop", BindingFlags.NonPublic | BindingFlags.Static)
                     .Invoke(null, new object[] { new[] { "UniformResourceLocator" }, link });
-                DateTime until = DateTime.Now.AddSeconds(60);
-                while (finished == null && DateTime.Now < until)
-                    Application.DoEvents();
+                DownloadTests.WaitUntil(() => finished != null);
                 Assert.NotNull(finished);
                 Assert.Equal(Path.Combine(folder, title + ".flv"), finished.Title);
                 Assert.True(File.Exists(Path.Combine(folder, title + ".mp4")));

@@ -112,8 +112,8 @@ namespace ixbetor.ObjectModel
             }
             catch (Exception ex)
             {
-                vidItm.ErrorDownloading = true;
                 vidItm.DownloadError = ex.Message;
+                vidItm.ErrorDownloading = true;
                 Raise(VideoDownloadProgress, vidItm);
             }
         }
