@@ -37,6 +37,13 @@ namespace ixbetor.Tests
             Assert.True(sorter.Compare(c, b) < 0);
             sorter.Order = SortOrder.Descending;
             Assert.True(sorter.Compare(a, b) < 0);
+
+            // Another column type compares the text, and an item equals itself.
+            sorter.SortColumn = 0;
+            sorter.ColType = typeof(int);
+            sorter.Order = SortOrder.Ascending;
+            Assert.Equal(0, sorter.Compare(a, a));
+            Assert.True(sorter.Compare(b, a) > 0);
         }
 
         static VideoItem Item(string title)
@@ -176,6 +183,32 @@ namespace ixbetor.Tests
             {
                 VideoDownloader.VideoDownloadCompleted -= onCompleted;
             }
+        }
+
+        /// <summary>
+        /// A drop that offers the URL format but no text is reported in a message box, and the
+        /// queue count it took is given back.
+        /// </summary>
+        [Fact]
+        public void DragDrop_WithoutTextReportsTheLinkAsNotRecognized()
+        {
+            DataObject data = new DataObject();
+            data.SetData("UniformResourceLocator", new MemoryStream(new byte[] { 0 }));
+            DragEventHandler drop = (DragEventHandler)Delegate.CreateDelegate(typeof(DragEventHandler), null,
+                typeof(MainBar).GetMethod("btnDrop_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance));
+            bool shown = false;
+            System.Threading.Thread closer = new System.Threading.Thread(() =>
+            {
+                DownloadTests.WaitUntil(() => (shown = Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name.Contains("MessageBox"))));
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                    box.Invoke(new MethodInvoker(box.Close));
+            });
+            int queued = IxbetorConstants._queuedVideos;
+            closer.Start();
+            drop(null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+            closer.Join();
+            Assert.True(shown);
+            Assert.Equal(queued, IxbetorConstants._queuedVideos);
         }
     }
 }

@@ -47,16 +47,15 @@ public class ListViewColumnSorter : IComparer
     /// <returns>The result of the comparison. "0" if equal, negative if 'x' is less than 'y' and positive if 'x' is greater than 'y'</returns>
     public int Compare(object x, object y)
     {
-        // This value is returned only when ColType is neither string nor DateTime. With Descending
-        // it is negated to 100.
-        int CompareResult = -100;
+        // Every ColType other than DateTime compares the column text.
+        int CompareResult = 0;
         ListViewItem listviewX, listviewY;
 
         // Cast the objects to be compared to ListViewItem objects
         listviewX = (ListViewItem)x;
         listviewY = (ListViewItem)y;
 
-        if (colType == typeof(string))
+        if (colType != typeof(DateTime))
         {
             //Compare the two items
             CompareResult = ObjectCompare.Compare(listviewX.SubItems[ColumnToSort].Text, listviewY.SubItems[ColumnToSort].Text);
@@ -89,8 +88,8 @@ public class ListViewColumnSorter : IComparer
         }
     }
     /// <summary>
-    /// Only typeof(string) and typeof(DateTime) change how values are compared. Set this before
-    /// sorting a column of the other kind.
+    /// typeof(DateTime) compares the values as parsed dates; any other type compares them as
+    /// case-insensitive text. Set this before sorting a date column.
     /// </summary>
     public System.Type ColType
     {

@@ -16,11 +16,13 @@ namespace ixbetor.Util
 
                 // FileMode.Open throws if the file does not exist, so callers must check first or
                 // handle the exception.
-                FileStream fs = new FileStream(fileName,FileMode.Open);
-                System.Xml.Serialization.XmlSerializer xg = new System.Xml.Serialization.XmlSerializer(typeof(T));
-                T tmpL = (T)xg.Deserialize(fs);
-                fs.Close();
-                return tmpL;
+                using (FileStream fs = new FileStream(fileName,FileMode.Open))
+                {
+                    System.Xml.Serialization.XmlSerializer xg = new System.Xml.Serialization.XmlSerializer(typeof(T));
+                    T tmpL = (T)xg.Deserialize(fs);
+                    fs.Close();
+                    return tmpL;
+                }
             }
             catch
             {
@@ -35,10 +37,12 @@ namespace ixbetor.Util
             {
                 // FileMode.Create replaces any existing file, so an older copy is gone once this
                 // line succeeds.
-                FileStream fs = new FileStream(fileName, FileMode.Create);
-                System.Xml.Serialization.XmlSerializer xg = new System.Xml.Serialization.XmlSerializer(typeof(T));
-                xg.Serialize(fs, list);
-                fs.Close();
+                using (FileStream fs = new FileStream(fileName, FileMode.Create))
+                {
+                    System.Xml.Serialization.XmlSerializer xg = new System.Xml.Serialization.XmlSerializer(typeof(T));
+                    xg.Serialize(fs, list);
+                    fs.Close();
+                }
             }
             catch
             {
@@ -52,13 +56,15 @@ namespace ixbetor.Util
             try
             {
 
-                FileStream fs = new FileStream(fileName, FileMode.Open);
-                // The binary format needs T and everything it references to be marked
-                // serializable. Only types this formatter can resolve can be read back.
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bg = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                T tmpL = (T)bg.Deserialize(fs);
-                fs.Close();
-                return tmpL;
+                using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                {
+                    // The binary format needs T and everything it references to be marked
+                    // serializable. Only types this formatter can resolve can be read back.
+                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bg = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    T tmpL = (T)bg.Deserialize(fs);
+                    fs.Close();
+                    return tmpL;
+                }
             }
             catch
             {
@@ -70,10 +76,12 @@ namespace ixbetor.Util
         {
             try
             {
-                FileStream fs = new FileStream(fileName, FileMode.Create);
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bg=new  System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                bg.Serialize(fs, list);
-                fs.Close();
+                using (FileStream fs = new FileStream(fileName, FileMode.Create))
+                {
+                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bg=new  System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bg.Serialize(fs, list);
+                    fs.Close();
+                }
             }
             catch
             {

@@ -639,8 +639,9 @@ namespace ixbetor.Util
             title = "";
             try
             {
-                WebClient wc=new WebClient();
-                byte[] webData =wc.DownloadData(new Uri(url));
+                byte[] webData;
+                using (WebClient wc=new WebClient())
+                    webData =wc.DownloadData(new Uri(url));
                 // The bytes are always decoded as UTF-8, whatever charset the server declares.
                 webPage=System.Text.Encoding.UTF8.GetString(webData);
                 

@@ -42,8 +42,8 @@ namespace ixbetor
         {
             try
             {
-                WebClient webClient = new WebClient();
-                webClient.DownloadFile(new Uri(IxbetorConstants.GrabTubeUpdateUrl), IxbetorConstants.GrabTubeUpdateFile);
+                using (WebClient webClient = new WebClient())
+                    webClient.DownloadFile(new Uri(IxbetorConstants.GrabTubeUpdateUrl), IxbetorConstants.GrabTubeUpdateFile);
             }
             catch (Exception ex)
             {

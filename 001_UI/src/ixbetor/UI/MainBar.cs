@@ -189,12 +189,13 @@ namespace ixbetor.UI
         }
 
         /// <summary>
-        /// Only string data is read. DragEnter admits only drags that carry a URL format.
+        /// Only string data is read. DragEnter admits only drags that carry a URL format; one
+        /// without string data passes on an empty link, which is reported as not recognized.
         /// </summary>
         private void btnDrop_DragDrop(object sender, DragEventArgs e)
         {
             string[] formats = e.Data.GetFormats();
-            string lnkData = e.Data.GetData(typeof(string)).ToString();
+            string lnkData = Convert.ToString(e.Data.GetData(typeof(string)));
             ProcessVideoLinkDrop(formats, lnkData);
         }
 
@@ -554,16 +555,19 @@ namespace ixbetor.UI
         }
 
         /// <summary>
-        /// The count is decremented only while positive, so extra calls never take it below zero.
-        /// The UI update goes through Invoke because callers run on pool threads.
+        /// The count is decremented only while positive, checked and taken in one exchange, so
+        /// extra or concurrent calls never take it below zero. The UI update goes through Invoke
+        /// because callers run on pool threads.
         /// </summary>
         public static void UpdateQCount()
         {
             try
             {
-                if (IxbetorConstants._queuedVideos > 0)
+                int count = IxbetorConstants._queuedVideos;
+                while (count > 0 && System.Threading.Interlocked.CompareExchange(ref IxbetorConstants._queuedVideos, count - 1, count) != count)
+                    count = IxbetorConstants._queuedVideos;
+                if (count > 0)
                 {
-                    System.Threading.Interlocked.Decrement(ref IxbetorConstants._queuedVideos);
                     vidStatusForm.Invoke(new QueueUpdate(vidStatusForm.UpdateQueuedStatus), (int)IxbetorConstants._queuedVideos);
                 }
             }
