@@ -9,6 +9,6 @@ python3 stubs/sites_standin.py 8765 2> run/standin.log &
 standin=$!
 trap 'kill $standin 2>/dev/null || true' EXIT
 sleep 2
-cd 003_ixbetor/bin/Debug/net48
+cd ixbetor/bin/Debug/net48
 export HOME="$OLDPWD/run/home" SystemDrive="$OLDPWD/run/sys" MONO_IOMAP=all http_proxy=http://127.0.0.1:8765
 if [ -n "${DISPLAY:-}" ]; then mono ixbetor.exe; else xvfb-run -a mono ixbetor.exe; fi
