@@ -79,7 +79,7 @@ namespace ixbetor.Tests
                 Assert.Equal("1.25 MB of 2.50 MB", rows[0].DownloadStatusInMB);
                 Assert.False(rows[0].DownloadErrorVisible);
                 Assert.True(rows[1].DownloadErrorVisible);
-                Assert.Equal(failed.DownloadError, rows[1].DownloadErorTooltip);
+                Assert.Equal(failed.DownloadError, rows[1].DownloadErrorTooltip);
 
                 ctrl.ClearCompletedDownloads();
                 Assert.Equal(new[] { running, failed }, panel.Controls.OfType<VidStatusBarCtrl>().Select(r => r.VidItm));

@@ -459,10 +459,10 @@ namespace ixbetor.Util
                 {
                     string video = m.Groups[0].Value;
                     video = video.Substring(22);
-                    int blah = video.IndexOf("%40");
+                    int atIndex = video.IndexOf("%40");
                     // The value is cut at the encoded '@' (%40). If that marker is missing,
                     // IndexOf returns -1 and Substring throws.
-                    video = video.Substring(0, blah);
+                    video = video.Substring(0, atIndex);
                     vidUrl = video;
                     vidUrl = HttpUtility.UrlDecode(vidUrl);
                 }
@@ -678,7 +678,7 @@ namespace ixbetor.Util
             // a file name.
             string retVal = Path.GetRandomFileName();
 
-            char[] c = Path.GetInvalidFileNameChars();
+            char[] invalidChars = Path.GetInvalidFileNameChars();
 
             try
             {
@@ -708,9 +708,9 @@ namespace ixbetor.Util
                     valLine = valLine.Replace(",", " ");
                     valLine = valLine.Replace(";", " ");
 
-                    foreach (char blah in c)
+                    foreach (char invalidChar in invalidChars)
                     {
-                        valLine = valLine.Replace(blah, ' ');
+                        valLine = valLine.Replace(invalidChar, ' ');
                     }
                                         
                     retVal = valLine;
@@ -765,7 +765,7 @@ namespace ixbetor.Util
             formatStrings[1] = @"S";
             formatStrings[2] = @"U";
 
-            const string json_date = "ddd, dd MMM yyyy HH:mm:ss zzz";
+            const string rfc_date = "ddd, dd MMM yyyy HH:mm:ss zzz";
             // Drops the '+' offset and the single character before it, which is normally a space.
             // For example, "X +0000" becomes "X". An offset written with '-' is left in place.
             int shorthandLoc = date.LastIndexOf('+');
@@ -789,10 +789,10 @@ namespace ixbetor.Util
                 }
                 catch
                 {
-                    //see if its a json date
+                    //see if its an RFC-style date
                     try
                     {
-                        dtime = DateTime.ParseExact(date, json_date, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AdjustToUniversal);
+                        dtime = DateTime.ParseExact(date, rfc_date, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AdjustToUniversal);
                     }
                     catch
                     {

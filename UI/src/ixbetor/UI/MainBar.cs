@@ -206,7 +206,7 @@ namespace ixbetor.UI
         /// </summary>
         private static void ProcessVideoLinkDrop(string[] formats, string lnkData)
         {
-            string return2 = "";
+            string validUrl = "";
             bool isValidHttp = false;
             string LinkUrl = lnkData;
 
@@ -226,7 +226,7 @@ namespace ixbetor.UI
                         if (Utility.IsCnnUrl(LinkUrl))
                             break; //cnn video urls are with http://i.cdn.turner.com
 
-                        isValidHttp = Utility.IsHttpUrl(LinkUrl, out return2);
+                        isValidHttp = Utility.IsHttpUrl(LinkUrl, out validUrl);
                         break;
                     }
                 }
@@ -234,20 +234,20 @@ namespace ixbetor.UI
                 //Handle cnn video urls are with http://i.cdn.turner.com
                 if (Utility.IsCnnUrl(LinkUrl))
                 {
-                    // The path between "/video" and ".json" becomes the file path; a + 6 skips the
-                    // six characters of "/video". For example, ".../video/us/a/b.json" gives
-                    // "/us/a/b" and the title "b". If either marker is missing, Substring throws
-                    // and the catch below shows the error.
-                    int a = LinkUrl.IndexOf("/video");
-                    int b = LinkUrl.IndexOf(".json");
-                    string flvUrl = LinkUrl.Substring(a + 6, b - a - 6);
-                    return2 = "http://i.cdn.turner.com/cnn/big" + flvUrl + "_576x324_dl.flv";
+                    // The path between "/video" and ".json" becomes the file path; videoStart + 6
+                    // skips the six characters of "/video". For example, ".../video/us/a/b.json"
+                    // gives "/us/a/b" and the title "b". If either marker is missing, Substring
+                    // throws and the catch below shows the error.
+                    int videoStart = LinkUrl.IndexOf("/video");
+                    int jsonStart = LinkUrl.IndexOf(".json");
+                    string flvUrl = LinkUrl.Substring(videoStart + 6, jsonStart - videoStart - 6);
+                    validUrl = "http://i.cdn.turner.com/cnn/big" + flvUrl + "_576x324_dl.flv";
 
                     string vidTitle = flvUrl.Substring(flvUrl.LastIndexOf('/') + 1);
                     vidTitle = Utility.RemoveIllegalChars(vidTitle);
 
                     VideoUrl videoUrl = new VideoUrl();
-                    videoUrl.Url = return2;
+                    videoUrl.Url = validUrl;
                     videoUrl.VidSite = ItemType.Cnn;
                     videoUrl.Page = string.Empty;
                     videoUrl.Title = vidTitle;
@@ -259,7 +259,7 @@ namespace ixbetor.UI
                     ThreadPool.QueueUserWorkItem(new WaitCallback(QueueVideo), videoUrl);
                 }
                 else if (isValidHttp) //Required as CNN url fails isValidHttp
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(HandleItemDrop), return2);
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(HandleItemDrop), validUrl);
                 else
                 {
                     MessageBox.Show("GrabTube doesn't recognize the dropped Http link. Video download cannot start.\r\n" + LinkUrl);
@@ -268,7 +268,7 @@ namespace ixbetor.UI
             }
             catch (Exception ex)
             {
-                string errMsg = ex.Message + return2;
+                string errMsg = ex.Message + validUrl;
                 MessageBox.Show(errMsg);
                 UpdateQCount();
             }
@@ -655,23 +655,23 @@ namespace ixbetor.UI
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            string return2 = string.Empty;
-            string vidTitle = string.Empty;
+            string validUrl = string.Empty;
+            string clipText = string.Empty;
             object dataObj = null;
 
             dataObj = Clipboard.GetData(DataFormats.Text);
 
-            if (dataObj != null) vidTitle = dataObj.ToString();
+            if (dataObj != null) clipText = dataObj.ToString();
 
-            if (!string.IsNullOrEmpty(vidTitle))
+            if (!string.IsNullOrEmpty(clipText))
             {
-                if (vidTitle.ToArray().Contains('\n'))
-                    vidTitle = vidTitle.Substring(0, vidTitle.IndexOf('\n'));
+                if (clipText.ToArray().Contains('\n'))
+                    clipText = clipText.Substring(0, clipText.IndexOf('\n'));
 
                 // The one-element format array makes the clipboard text take the same URL path as
                 // a dropped link.
-                if (Utility.IsCnnUrl(vidTitle) || Utility.IsHttpUrl(vidTitle, out return2))
-                    ProcessVideoLinkDrop(new string[1] { "uniformresourcelocator" }, vidTitle);
+                if (Utility.IsCnnUrl(clipText) || Utility.IsHttpUrl(clipText, out validUrl))
+                    ProcessVideoLinkDrop(new string[1] { "uniformresourcelocator" }, clipText);
 
                 Clipboard.Clear();
             }

@@ -50,7 +50,7 @@ namespace ixbetor.UI
             set { lblError.Visible = value; }
         }
 
-        public string DownloadErorTooltip
+        public string DownloadErrorTooltip
         {
             get { return toolTip1.GetToolTip(lblError); }
             set { toolTip1.SetToolTip(lblError, value); }

@@ -57,7 +57,7 @@ namespace ixbetor.UI
                 else
                 {
                     statusBars[vidItm].DownloadErrorVisible = true;
-                    statusBars[vidItm].DownloadErorTooltip = vidItm.DownloadError;
+                    statusBars[vidItm].DownloadErrorTooltip = vidItm.DownloadError;
                 }
             }
         }
