@@ -772,7 +772,6 @@ namespace ixbetor.Util
             if (shorthandLoc > 0)
                 date = date.Substring(0, shorthandLoc-1);
 
-            string[] formatStrs = formatStrings;
             DateTime dtime;
             try
             {
@@ -785,7 +784,7 @@ namespace ixbetor.Util
             {
                 try
                 {
-                    dtime = DateTime.ParseExact(date, formatStrs, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AdjustToUniversal);
+                    dtime = DateTime.ParseExact(date, formatStrings, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AdjustToUniversal);
                 }
                 catch
                 {

@@ -30,13 +30,10 @@ namespace ixbetor.UI
         {
             InitializeComponent();
 
-            int width = IxbetorConstants.APPBAR_WIDTH;
-            int height = IxbetorConstants.APPBAR_HEIGHT;
-
             // The bar's left edge, not its centre, is placed at the horizontal middle of the
             // primary working area, on the top edge.
             this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width / 2, 0);
-            this.Size = new Size(width, height);
+            this.Size = new Size(IxbetorConstants.APPBAR_WIDTH, IxbetorConstants.APPBAR_HEIGHT);
 
             VideoDownloader.VideoDownloadStarted += VideoDownloader_VideoDownloadStarted;
             VideoDownloader.VideoDownloadCompleted += VideoDownloader_VideoDownloadCompleted;
@@ -101,46 +98,43 @@ namespace ixbetor.UI
         /// </summary>
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            bool gtUpdate = false;
+            bool isFirstLine = true;
+            string updateSite = string.Empty;
+            string currVersion = string.Empty;
+            string updateText = string.Empty;
+            try
             {
-                bool gtUpdate = false;
-                bool isFirstLine = true;
-                string updateSite = string.Empty;
-                string currVersion = string.Empty;
-                string updateText = string.Empty;
-                try
+                if (System.IO.File.Exists(IxbetorConstants.GrabTubeUpdateFile))
                 {
-                    if (System.IO.File.Exists(IxbetorConstants.GrabTubeUpdateFile))
+                    string[] lines = System.IO.File.ReadAllLines(IxbetorConstants.GrabTubeUpdateFile);
+                    foreach (string line in lines)
                     {
-                        string[] lines = System.IO.File.ReadAllLines(IxbetorConstants.GrabTubeUpdateFile);
-                        foreach (string line in lines)
+                        if (isFirstLine)
                         {
-                            if (isFirstLine)
-                            {
-                                string[] values = line.Split(new char[] { ',' });
-                                gtUpdate = Convert.ToBoolean(values[0]);
-                                updateSite = values[1];
-                                currVersion = values[2];
-                                isFirstLine = false;
-                            }
-                            else
-                            {
-                                updateText += line;
-                                updateText += "\r\n";
-                            }
-                        } //foreach
-                    } //if 
+                            string[] values = line.Split(new char[] { ',' });
+                            gtUpdate = Convert.ToBoolean(values[0]);
+                            updateSite = values[1];
+                            currVersion = values[2];
+                            isFirstLine = false;
+                        }
+                        else
+                        {
+                            updateText += line;
+                            updateText += "\r\n";
+                        }
+                    } //foreach
+                } //if 
 
-                    if (gtUpdate)
-                    {
-                        UpdatesDialog updDialog = new UpdatesDialog();
-                        updDialog.ShowUpdates(updateSite, currVersion, updateText);
-                        updDialog.ShowDialog();
-                    }
+                if (gtUpdate)
+                {
+                    UpdatesDialog updDialog = new UpdatesDialog();
+                    updDialog.ShowUpdates(updateSite, currVersion, updateText);
+                    updDialog.ShowDialog();
                 }
-                catch { }
-                Application.Exit();
             }
+            catch { }
+            Application.Exit();
         }
 
         private void showToolStripMenuItem_Click(object sender, EventArgs e)
@@ -184,7 +178,7 @@ namespace ixbetor.UI
             vidStatusForm.StartPosition = FormStartPosition.Manual;
             Point p = btnDrop.PointToScreen(new Point(0, 20));
             vidStatusForm.Location = new Point(p.X, p.Y + 10);
-            vidStatusForm.UpdateQueuedStatus((int)IxbetorConstants._queuedVideos);
+            vidStatusForm.UpdateQueuedStatus(IxbetorConstants._queuedVideos);
             vidStatusForm.Show();
         }
 
@@ -213,13 +207,13 @@ namespace ixbetor.UI
             try
             {
                 System.Threading.Interlocked.Increment(ref IxbetorConstants._queuedVideos);
-                vidStatusForm.UpdateQueuedStatus((int)IxbetorConstants._queuedVideos);
+                vidStatusForm.UpdateQueuedStatus(IxbetorConstants._queuedVideos);
 
                 foreach (string f in formats)
                 {
                     if (f.ToLower() == "uniformresourcelocator")
                     {
-                        if (LinkUrl.ToArray().Contains('\n'))
+                        if (LinkUrl.Contains("\n"))
                             LinkUrl = LinkUrl.Substring(0, LinkUrl.IndexOf('\n'));
 
                         // CNN links are handled apart because they do not pass IsHttpUrl.
@@ -568,7 +562,7 @@ namespace ixbetor.UI
                     count = IxbetorConstants._queuedVideos;
                 if (count > 0)
                 {
-                    vidStatusForm.Invoke(new QueueUpdate(vidStatusForm.UpdateQueuedStatus), (int)IxbetorConstants._queuedVideos);
+                    vidStatusForm.Invoke(new QueueUpdate(vidStatusForm.UpdateQueuedStatus), IxbetorConstants._queuedVideos);
                 }
             }
             catch { }
@@ -665,7 +659,7 @@ namespace ixbetor.UI
 
             if (!string.IsNullOrEmpty(clipText))
             {
-                if (clipText.ToArray().Contains('\n'))
+                if (clipText.Contains("\n"))
                     clipText = clipText.Substring(0, clipText.IndexOf('\n'));
 
                 // The one-element format array makes the clipboard text take the same URL path as
