@@ -570,7 +570,7 @@ namespace ixbetor.Util
         {
             Regex re = null;
             Match m = null;
-            string video1 = "http://media1.break.com/dnet/media/";
+            string mediaRoot = "http://media1.break.com/dnet/media/";
             string mediaFile = string.Empty;
             string mediaPath = string.Empty;
 
@@ -611,7 +611,7 @@ namespace ixbetor.Util
             // page is used instead.
             if (string.IsNullOrEmpty(mediaPath) || string.IsNullOrEmpty(mediaFile))
             {
-                re = new Regex(video1 + ".+?[.]flv");
+                re = new Regex(mediaRoot + ".+?[.]flv");
                 m = re.Match(vidPage);
                 if (m.Success)
                 {
@@ -627,7 +627,7 @@ namespace ixbetor.Util
                 
             }
 
-            completeUrl = video1 + mediaPath + "/" + mediaFile + ".flv";
+            completeUrl = mediaRoot + mediaPath + "/" + mediaFile + ".flv";
             baseUrl = "";
             queryString = "";
 
